@@ -845,4 +845,228 @@ namespace LoadOnDemand.Web
             return _orderID;
         }
     }
+
+    /// <summary>
+    /// The 'Order_Detail' entity class.
+    /// </summary>
+    [global::System.Runtime.Serialization.DataContractAttribute(Namespace="http://schemas.datacontract.org/2004/07/LoadOnDemand.Web")]
+    public sealed class Order_Detail : Entity
+    {
+        private float _discount;
+        private EntityRef<Order> _order;
+        private int _orderID;
+        private int _productID;
+        private short _quantity;
+        private decimal _unitPrice;
+
+        [global::System.Runtime.Serialization.DataMemberAttribute()]
+        public float Discount
+        {
+            get
+            {
+                return this._discount;
+            }
+            set
+            {
+                if ((this._discount != value))
+                {
+                    this.RaiseDataMemberChanging("Discount");
+                    this.ValidateProperty("Discount", value);
+                    this._discount = value;
+                    this.RaiseDataMemberChanged("Discount");
+                }
+            }
+        }
+
+        [Association("Order_Order_Detail", "OrderID", "OrderID", IsForeignKey=true)]
+        [XmlIgnore()]
+        public Order Order
+        {
+            get
+            {
+                if ((this._order == null))
+                {
+                    this._order = new EntityRef<Order>(this, "Order", this.FilterOrder);
+                }
+                return this._order.Entity;
+            }
+            set
+            {
+                Order previousValue = this.Order;
+                if ((previousValue != value))
+                {
+                    this.ValidateProperty("Order", value);
+                    if ((previousValue != null))
+                    {
+                        this._order.Entity = null;
+                        previousValue.Order_Details.Remove(this);
+                    }
+                    if ((value != null))
+                    {
+                        this.OrderID = value.OrderID;
+                    }
+                    else
+                    {
+                        this.OrderID = 0;
+                    }
+                    this._order.Entity = value;
+                    if ((value != null))
+                    {
+                        value.Order_Details.Add(this);
+                    }
+                    this.RaisePropertyChanged("Order");
+                }
+            }
+        }
+
+        [global::System.Runtime.Serialization.DataMemberAttribute()]
+        [Key()]
+        [RoundtripOriginal()]
+        public int OrderID
+        {
+            get
+            {
+                return this._orderID;
+            }
+            set
+            {
+                if ((this._orderID != value))
+                {
+                    this.RaiseDataMemberChanging("OrderID");
+                    this.ValidateProperty("OrderID", value);
+                    this._orderID = value;
+                    this.RaiseDataMemberChanged("OrderID");
+                }
+            }
+        }
+
+        [global::System.Runtime.Serialization.DataMemberAttribute()]
+        [Key()]
+        [RoundtripOriginal()]
+        public int ProductID
+        {
+            get
+            {
+                return this._productID;
+            }
+            set
+            {
+                if ((this._productID != value))
+                {
+                    this.RaiseDataMemberChanging("ProductID");
+                    this.ValidateProperty("ProductID", value);
+                    this._productID = value;
+                    this.RaiseDataMemberChanged("ProductID");
+                }
+            }
+        }
+
+        [global::System.Runtime.Serialization.DataMemberAttribute()]
+        public short Quantity
+        {
+            get
+            {
+                return this._quantity;
+            }
+            set
+            {
+                if ((this._quantity != value))
+                {
+                    this.RaiseDataMemberChanging("Quantity");
+                    this.ValidateProperty("Quantity", value);
+                    this._quantity = value;
+                    this.RaiseDataMemberChanged("Quantity");
+                }
+            }
+        }
+
+        [global::System.Runtime.Serialization.DataMemberAttribute()]
+        public decimal UnitPrice
+        {
+            get
+            {
+                return this._unitPrice;
+            }
+            set
+            {
+                if ((this._unitPrice != value))
+                {
+                    this.RaiseDataMemberChanging("UnitPrice");
+                    this.ValidateProperty("UnitPrice", value);
+                    this._unitPrice = value;
+                    this.RaiseDataMemberChanged("UnitPrice");
+                }
+            }
+        }
+
+        private bool FilterOrder(Order entity)
+        {
+            return (entity.OrderID == this.OrderID);
+        }
+
+        /// <summary>
+        /// A line item is keyed by its order and its product together.
+        /// </summary>
+        public override object GetIdentity()
+        {
+            return Tuple.Create(_orderID, _productID);
+        }
+    }
+
+    /// <summary>
+    /// The 'Product' entity class.
+    /// </summary>
+    [global::System.Runtime.Serialization.DataContractAttribute(Namespace="http://schemas.datacontract.org/2004/07/LoadOnDemand.Web")]
+    public sealed class Product : Entity
+    {
+        private int _productID;
+        private string _productName;
+
+        [global::System.Runtime.Serialization.DataMemberAttribute()]
+        [Key()]
+        [RoundtripOriginal()]
+        public int ProductID
+        {
+            get
+            {
+                return this._productID;
+            }
+            set
+            {
+                if ((this._productID != value))
+                {
+                    this.RaiseDataMemberChanging("ProductID");
+                    this.ValidateProperty("ProductID", value);
+                    this._productID = value;
+                    this.RaiseDataMemberChanged("ProductID");
+                }
+            }
+        }
+
+        [global::System.Runtime.Serialization.DataMemberAttribute()]
+        [Required()]
+        [StringLength(40)]
+        public string ProductName
+        {
+            get
+            {
+                return this._productName;
+            }
+            set
+            {
+                if ((this._productName != value))
+                {
+                    this.RaiseDataMemberChanging("ProductName");
+                    this.ValidateProperty("ProductName", value);
+                    this._productName = value;
+                    this.RaiseDataMemberChanged("ProductName");
+                }
+            }
+        }
+
+        public override object GetIdentity()
+        {
+            return _productID;
+        }
+    }
 }
