@@ -19,7 +19,7 @@ namespace LoadOnDemand
        }
 
         /// <summary>
-        /// Runs every time a details grid loads, adding a new product-name column each time. The
+        /// Runs every time a details grid loads, adding the product-name column the first time. The
         /// column shows ProductName but binds to the line item's ProductID.
         /// </summary>
         private void OrderDetailsGrid_DataLoading(object sender, GridViewDataLoadingEventArgs e)
@@ -34,7 +34,10 @@ namespace LoadOnDemand
             // Products load asynchronously into the shared context; the column's ItemsSource is
             // the live entity set, so names appear once the load completes.
             MyDataContext.DomainContext.Load(MyDataContext.DomainContext.GetProductsQuery());
-            grid.Columns.Add(productNameColumn);
+            if (!grid.Columns.Any(c => "Product Name".Equals(c.Header)))
+            {
+                grid.Columns.Add(productNameColumn);
+            }
         }
 
         private void OrderDetailsGrid_DistinctValuesLoading(object sender, GridViewDistinctValuesLoadingEventArgs e)
